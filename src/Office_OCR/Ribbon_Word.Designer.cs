@@ -1,7 +1,5 @@
 namespace Office_OCR
 {
-    using LanvaRen.Properties;
-
     partial class Ribbon_Word : Microsoft.Office.Tools.Ribbon.RibbonBase
     {
         /// <summary>

@@ -138,7 +138,7 @@ namespace Office_OCR
             sw.Start();
 
             // do OCR 
-            using (TesseractEngine engine = new TesseractEngine(_traindataPath + _curSelectedLang_FolderName, _curSelectedLang_Iso639))
+            using (TesseractEngine engine = new TesseractEngine(Path.GetFullPath(_traindataPath + _curSelectedLang_FolderName), _curSelectedLang_Iso639))
             {
                 _ocrPrompt.WriteLine("curLang = " + _curSelectedLang_Iso639 + " at " + _curSelectedLang_FolderName
                     + "/ curMag = " + _curMagnification.ToString("F1"));

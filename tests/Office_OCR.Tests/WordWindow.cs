@@ -35,15 +35,15 @@ namespace Office_OCR.Tests
 
         public string Result
         {
-            get { return Find<TextBox>("editBoxResultOCR").Text; }
+            get { return Input<TextBox>("editBoxResultOCR").Text; }
         }
 
         /// <summary>
         /// The WinForms control that shows a ribbon combo box or edit box, beside its label.
         /// </summary>
-        public ComboBox Combo(string name)
+        public T Input<T>(string name) where T : Control
         {
-            return Find<Control>(name).Controls.OfType<ComboBox>().Single();
+            return Find<Control>(name).Controls.OfType<T>().Single();
         }
 
         public void Click(string name)
@@ -56,7 +56,7 @@ namespace Office_OCR.Tests
         /// </summary>
         public void Enter(string comboName, string text)
         {
-            ComboBox combo = Combo(comboName);
+            ComboBox combo = Input<ComboBox>(comboName);
             combo.Text = text;
             Raise(combo, "OnKeyDown", new KeyEventArgs(Keys.Enter));
         }

@@ -404,7 +404,8 @@ namespace Office_OCR
 
             TesseractLang tesseractLang = TesseractUtility.Search(_curDownLoadLang_Iso639, LangProperty.Iso639, _lsLang);
 
-            Uri uri = new Uri("https://github.com/tesseract-ocr/tessdata/raw/master/" + tesseractLang.TrainedDataFileName);
+            // The setting OFFICE_OCR_TRAINEDDATA_URL names another place to download from.
+            Uri uri = new Uri((Environment.GetEnvironmentVariable("OFFICE_OCR_TRAINEDDATA_URL") ?? "https://github.com/tesseract-ocr/tessdata/raw/master/") + tesseractLang.TrainedDataFileName);
 
             // Each language gets its own folder under _traindataPath. The engine path in
             // DoOcrFromBitmap is built the same way.

@@ -238,6 +238,7 @@ namespace Microsoft.Office.Tools.Ribbon
             box.Controls.Add(items);
             Items = ListIn<RibbonComponent>(items);
             items.Layout += (sender, e) => LayOutColumns();
+            items.ControlAdded += (sender, e) => e.Control.SizeChanged += (control, size) => LayOutColumns();
         }
 
         public IList<RibbonComponent> Items { get; }

@@ -15,6 +15,8 @@ namespace Office_OCR.Tests
             TesseractLang japanese = _table[60];
             Assert.Equal(new[] { "jpn", "日本語", "Japanese", "Japanese", "jpn.traineddata" },
                 new[] { japanese.LangIso639, japanese.LangJpn, japanese.LangEng, japanese.TrainedDataFolderName, japanese.TrainedDataFileName });
+            Assert.Equal("hye.traineddata", TesseractUtility.Search("Hye", LangProperty.Eng, _table).TrainedDataFileName);
+            Assert.Equal("aze_cyrl", TesseractUtility.Search("Azerbaijani_Cryl", LangProperty.Eng, _table).LangIso639);
             Assert.Equal("syr.traineddata", TesseractUtility.Search("Syr", LangProperty.Eng, _table).TrainedDataFileName);
         }
 

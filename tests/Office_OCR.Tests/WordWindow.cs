@@ -18,6 +18,8 @@ namespace Office_OCR.Tests
     {
         public WordWindow(params string[] pictures)
         {
+            // As on Word's own thread, what the add-in awaits comes back to this thread.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Form = WordProgram.Start(typeof(Ribbon_Word).Assembly, pictures);
         }
 
@@ -62,10 +64,10 @@ namespace Office_OCR.Tests
         }
 
         /// <summary>
-        /// Runs action, answering each dialog it opens: a file dialog opens file, any other
-        /// dialog is closed. Gives the text each message box showed.
+        /// Runs action, answering each dialog it opens, and waits for that many dialogs at least:
+        /// a file dialog opens file, any other dialog is closed. Gives the text each message box showed.
         /// </summary>
-        public static List<string> Answering(Action action, string file = null)
+        public static List<string> Answering(Action action, string file = null, int dialogs = 0)
         {
             var shown = new List<string>();
             var timer = new Timer { Interval = 100 };
@@ -91,6 +93,7 @@ namespace Office_OCR.Tests
             try
             {
                 action();
+                WaitFor(() => shown.Count >= dialogs);
             }
             finally
             {

@@ -31,6 +31,7 @@ namespace Office_OCR
             this.textBoxDescription.ReadOnly = true;
             this.textBoxDescription.ScrollBars = ScrollBars.Vertical;
             this.textBoxDescription.Size = new Size(460, 220);
+            this.textBoxDescription.TabStop = false;
             // 
             // okButton
             // 

@@ -65,7 +65,7 @@ namespace Office_OCR.Tests
 
         /// <summary>
         /// Runs action, answering each dialog it opens, and waits for that many dialogs at least:
-        /// a file dialog opens file, any other dialog is closed. Gives the text each message box showed.
+        /// a file dialog opens file, any other dialog is closed by its OK button. Gives the text each message box showed.
         /// </summary>
         public static List<string> Answering(Action action, string file = null, int dialogs = 0)
         {
@@ -76,12 +76,17 @@ namespace Office_OCR.Tests
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
                     FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    shown.Add(message == null ? dialog.Text : (string)message.GetValue(dialog));
+                    shown.Add(message != null ? (string)message.GetValue(dialog)
+                        : string.Concat(dialog.Controls.OfType<TextBox>().Select(box => box.Text)));
                     ComboBox fileName = dialog.Controls.OfType<ComboBox>().FirstOrDefault(c => c.Text.StartsWith("default."));
                     if (fileName != null && file != null)
                     {
                         fileName.Text = file;
                         dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    }
+                    else if (dialog.AcceptButton != null)
+                    {
+                        dialog.AcceptButton.PerformClick();
                     }
                     else
                     {

@@ -32,8 +32,9 @@ namespace Office_OCR.Tests
                 while (_server.IsListening)
                 {
                     HttpListenerContext context = _server.GetContext();
+                    byte[] served = File.ReadAllBytes(Served);
                     if (context.Request.Url.AbsolutePath == "/afr.traineddata")
-                        context.Response.OutputStream.Write(File.ReadAllBytes(Served), 0, (int)new FileInfo(Served).Length);
+                        context.Response.OutputStream.Write(served, 0, served.Length);
                     else
                         context.Response.StatusCode = 404;
                     context.Response.Close();

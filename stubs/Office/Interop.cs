@@ -18,12 +18,7 @@ namespace Microsoft.Office.Interop.Word
 
     public class Application
     {
-        internal Application(Window activeWindow)
-        {
-            ActiveWindow = activeWindow;
-        }
-
-        public Window ActiveWindow { get; }
+        public Window ActiveWindow { get; internal set; }
 
         public Selection Selection
         {

@@ -1,5 +1,6 @@
 // Stand-in for the Word program, not the real one: Word.exe ADDIN.dll [PICTURE ...] opens a window
-// whose document shows the pictures inline, and loads the add-in the way Word does.
+// whose document shows the pictures inline, and loads the add-in the way Word does; Ctrl+N opens
+// another document window.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -38,7 +39,30 @@ namespace Microsoft.Office.Tools.Word
         /// </summary>
         public static Form Start(Assembly addIn, params string[] pictures)
         {
-            var form = new Form { Text = "Document1 - Word", Size = new Size(1500, 800) };
+            var application = new Interop.Word.Application();
+            var ribbons = new List<RibbonBase>();
+            Form form = OpenWindow(application, ribbons, pictures);
+
+            var factory = new ApplicationFactory();
+            Type[] types = addIn.GetTypes();
+            Activator.CreateInstance(types.Single(t => t.IsSubclassOf(typeof(AddInBase))), factory, application);
+            foreach (Type ribbonType in types.Where(t => t.IsSubclassOf(typeof(RibbonBase)) && !t.IsAbstract))
+                Activator.CreateInstance(ribbonType);
+            ribbons.AddRange(factory.GetRibbonFactory().Ribbons);
+            ribbons.ForEach(ribbon => form.Controls.Add(ribbon.View));
+            form.FormClosed += (sender, e) => ribbons.ForEach(ribbon => ribbon.OnClose());
+            form.Show();
+            ribbons.ForEach(ribbon => ribbon.OnLoad());
+            return form;
+        }
+
+        /// <summary>
+        /// A document window: it is the active window once opened and whenever it is activated, and
+        /// then shows the ribbons. Ctrl+N in it opens another, empty document window.
+        /// </summary>
+        private static Form OpenWindow(Interop.Word.Application application, List<RibbonBase> ribbons, string[] pictures)
+        {
+            var form = new Form { Text = "Document" + (System.Windows.Forms.Application.OpenForms.Count + 1) + " - Word", Size = new Size(1500, 800), KeyPreview = true };
             var page = new FlowLayoutPanel { Dock = DockStyle.Fill, BackColor = Color.White, AutoScroll = true, Padding = new Padding(40) };
             form.Controls.Add(page);
             var window = new Interop.Word.Window(form);
@@ -49,17 +73,19 @@ namespace Microsoft.Office.Tools.Word
                 box.Click += (sender, e) => window.Selection.Select(box, Control.ModifierKeys.HasFlag(Keys.Control));
                 page.Controls.Add(box);
             }
-
-            var factory = new ApplicationFactory();
-            Type[] types = addIn.GetTypes();
-            Activator.CreateInstance(types.Single(t => t.IsSubclassOf(typeof(AddInBase))), factory, new Interop.Word.Application(window));
-            foreach (Type ribbonType in types.Where(t => t.IsSubclassOf(typeof(RibbonBase)) && !t.IsAbstract))
-                Activator.CreateInstance(ribbonType);
-            List<RibbonBase> ribbons = factory.GetRibbonFactory().Ribbons;
-            ribbons.ForEach(ribbon => form.Controls.Add(ribbon.View));
-            form.FormClosed += (sender, e) => ribbons.ForEach(ribbon => ribbon.OnClose());
-            form.Show();
-            ribbons.ForEach(ribbon => ribbon.OnLoad());
+            application.ActiveWindow = window;
+            form.Activated += (sender, e) =>
+            {
+                application.ActiveWindow = window;
+                ribbons.Where(ribbon => ribbon.View.Parent != form).ToList().ForEach(ribbon => form.Controls.Add(ribbon.View));
+            };
+            // A closing window hands the ribbons back, so they are not disposed with it.
+            form.FormClosed += (sender, e) => ribbons.Where(ribbon => ribbon.View.Parent == form).ToList().ForEach(ribbon => form.Controls.Remove(ribbon.View));
+            form.KeyDown += (sender, e) =>
+            {
+                if (e.KeyData == (Keys.Control | Keys.N))
+                    OpenWindow(application, ribbons, new string[0]).Show();
+            };
             return form;
         }
     }

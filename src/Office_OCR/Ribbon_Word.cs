@@ -27,10 +27,9 @@ namespace Office_OCR
         private List<TesseractLang> _lsLang = new List<TesseractLang>();
 
         /// <summary>
-        /// The keys are window handles. Only whether a key is present is ever checked; the bool
-        /// value is not read.
+        /// The OCR Prompt pane of each window, keyed by the window handle.
         /// </summary>
-        private Dictionary<int, bool> _hwndManagerForOcrPrompt = new Dictionary<int, bool>();
+        private Dictionary<int, Microsoft.Office.Tools.CustomTaskPane> _hwndManagerForOcrPrompt = new Dictionary<int, Microsoft.Office.Tools.CustomTaskPane>();
         private LineWriter _ocrPrompt = new LineWriter(); // @I Report is ShortReport, @L Report is LongReport
         private bool _ocrPromptIsInitialized = false;
         private bool _useMessageBox = false;
@@ -99,15 +98,15 @@ namespace Office_OCR
                 // added.
                 if (_hwndManagerForOcrPrompt.ContainsKey(activeWindow.Hwnd))
                 {
-                    // CustomPaneは、 each word Document has own pane, and the number of Document , so index = 0
-                    Globals.ThisAddIn.CustomTaskPanes[0].Visible = this.checkBoxShowOcrPrompt.Checked;
+                    // CustomPaneは、 each word Document has own pane, so the pane of the active window
+                    _hwndManagerForOcrPrompt[activeWindow.Hwnd].Visible = this.checkBoxShowOcrPrompt.Checked;
                     return;
                 }
             }
             // generate new OCR-Prompt for new document 
-            _hwndManagerForOcrPrompt.Add(activeWindow.Hwnd, true);
             Microsoft.Office.Tools.CustomTaskPane newCustomOcrPromptPanel 
                 = Globals.ThisAddIn.CustomTaskPanes.Add(new UserControl_OcrPrompt(_ocrPrompt), "OCR Prompt", activeWindow);
+            _hwndManagerForOcrPrompt.Add(activeWindow.Hwnd, newCustomOcrPromptPanel);
             newCustomOcrPromptPanel.Visible = show; // prompt show bottom, but generating prompt doesn;t throw the focus from document
             newCustomOcrPromptPanel.DockPosition = Microsoft.Office.Core.MsoCTPDockPosition.msoCTPDockPositionBottom;
             newCustomOcrPromptPanel.Height = 200;

@@ -63,6 +63,17 @@ namespace Office_OCR.Tests
 
                 word.Click("buttonFromClipboard");
                 Assert.Matches(new Regex(@"^(\d{4}/\d\d/\d\d \d\d:\d\d:\d\d\.\d{3}  >  .*\r\n)+$"), word.Log);
+
+                // A second document gets its own pane, and the checkbox then shows or hides that one.
+                using (Form second = word.NewWindow())
+                {
+                    word.Click("checkBoxShowOcrPrompt");
+                    Control secondPane = second.Controls.Find("UserControl_OcrPrompt", true).Single().Parent;
+                    word.Click("checkBoxShowOcrPrompt");
+                    word.Click("checkBoxShowOcrPrompt");
+                    Assert.False(secondPane.Visible);
+                    Assert.True(pane.Visible);
+                }
             }
         }
 

@@ -25,9 +25,24 @@ namespace Office_OCR.Tests
 
         public Form Form { get; }
 
+        /// <summary>
+        /// Finds the control in whichever document window holds it, as the ribbon moves into the
+        /// active one.
+        /// </summary>
         public T Find<T>(string name) where T : Control
         {
-            return (T)Form.Controls.Find(name, true).Single();
+            return (T)Application.OpenForms.Cast<Form>().SelectMany(window => window.Controls.Find(name, true)).Single();
+        }
+
+        /// <summary>
+        /// Presses Ctrl+N, then activates the new document window as a click on it does.
+        /// </summary>
+        public Form NewWindow()
+        {
+            Raise(Form, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.N));
+            Form window = Application.OpenForms.Cast<Form>().Last();
+            Raise(window, "OnActivated", EventArgs.Empty);
+            return window;
         }
 
         public string Log

@@ -142,7 +142,12 @@ namespace Office_OCR
                 _ocrPrompt.WriteLine("curLang = " + _curSelectedLang_Iso639 + " at " + _curSelectedLang_FolderName
                     + "/ curMag = " + _curMagnification.ToString("F1"));
 
-                string ocrText = engine.Process(currentBitmap).GetText();
+                string ocrText;
+                // The page holds the picture converted for Tesseract, so it is released at once.
+                using (Page page = engine.Process(currentBitmap))
+                {
+                    ocrText = page.GetText();
+                }
 
                 if (_useMessageBox)
                     MessageBox.Show(ocrText, "OCR Text", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -294,7 +299,7 @@ namespace Office_OCR
             }
             catch(Exception ex)
             {
-                ex.ToString();
+                _ocrPrompt.WriteLine("OCR Error - " + ex.ToString());
                 editBoxResultOCR.Text = string.Empty;
             }
 

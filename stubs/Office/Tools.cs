@@ -1,6 +1,5 @@
 // Stand-in for the VSTO runtime (Microsoft.Office.Tools), not the real one: only the types and
 // members the add-in calls. A task pane docks in the Word window it was added for.
-using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Office.Tools.Ribbon;
@@ -26,18 +25,9 @@ namespace Microsoft.Office.Tools
 
     public sealed class CustomTaskPaneCollection
     {
-        private readonly List<CustomTaskPane> _panes = new List<CustomTaskPane>();
-
-        public CustomTaskPane this[int index]
-        {
-            get { return _panes[index]; }
-        }
-
         public CustomTaskPane Add(UserControl control, string title, object window)
         {
-            var pane = new CustomTaskPane(control, title, (Interop.Word.Window)window);
-            _panes.Add(pane);
-            return pane;
+            return new CustomTaskPane(control, title, (Interop.Word.Window)window);
         }
     }
 

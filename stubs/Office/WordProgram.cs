@@ -40,15 +40,14 @@ namespace Microsoft.Office.Tools.Word
         public static Form Start(Assembly addIn, params string[] pictures)
         {
             var application = new Interop.Word.Application();
-            var ribbons = new List<RibbonBase>();
+            var factory = new ApplicationFactory();
+            List<RibbonBase> ribbons = factory.GetRibbonFactory().Ribbons;
             Form form = OpenWindow(application, ribbons, pictures);
 
-            var factory = new ApplicationFactory();
             Type[] types = addIn.GetTypes();
             Activator.CreateInstance(types.Single(t => t.IsSubclassOf(typeof(AddInBase))), factory, application);
             foreach (Type ribbonType in types.Where(t => t.IsSubclassOf(typeof(RibbonBase)) && !t.IsAbstract))
                 Activator.CreateInstance(ribbonType);
-            ribbons.AddRange(factory.GetRibbonFactory().Ribbons);
             ribbons.ForEach(ribbon => form.Controls.Add(ribbon.View));
             form.FormClosed += (sender, e) => ribbons.ForEach(ribbon => ribbon.OnClose());
             form.Show();
@@ -79,12 +78,15 @@ namespace Microsoft.Office.Tools.Word
                 application.ActiveWindow = window;
                 ribbons.Where(ribbon => ribbon.View.Parent != form).ToList().ForEach(ribbon => form.Controls.Add(ribbon.View));
             };
-            // A closing window hands the ribbons back, so they are not disposed with it.
-            form.FormClosed += (sender, e) => ribbons.Where(ribbon => ribbon.View.Parent == form).ToList().ForEach(ribbon => form.Controls.Remove(ribbon.View));
             form.KeyDown += (sender, e) =>
             {
                 if (e.KeyData == (Keys.Control | Keys.N))
-                    OpenWindow(application, ribbons, new string[0]).Show();
+                {
+                    Form other = OpenWindow(application, ribbons, new string[0]);
+                    // A closing document window hands the ribbons back, so they are not disposed with it.
+                    other.FormClosed += (s, a) => ribbons.Where(ribbon => ribbon.View.Parent == other).ToList().ForEach(ribbon => other.Controls.Remove(ribbon.View));
+                    other.Show();
+                }
             };
             return form;
         }

@@ -1,6 +1,6 @@
 //
 //  パス及びファイル取得ユーティリティ
-//　このユーティリティは、Envoriment.SpecialFolder.CommonApplicationDataを使用するため
+//　このユーティリティは、Environment.SpecialFolder.CommonApplicationDataを使用するため
 
 using System;
 using System.Collections.Generic;
@@ -133,10 +133,9 @@ namespace LanvaRen
                 // "data" it is "...\OCR\Word", and without lowerFolder it is "...\OCR".
                 initPath = Path.GetDirectoryName(initPath);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // 権限がない場合はここに来る
-                string aa = ex.Message;
                 // Any exception, such as missing permission, gives (false, String.Empty).
                 return new Tuple<bool, string>(false, String.Empty);
             }
@@ -164,10 +163,9 @@ namespace LanvaRen
                 }
                 path = Path.GetDirectoryName(path);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // 権限がない場合はここに来る
-                string aa = ex.Message;
             }
             return ret;
 
@@ -206,10 +204,9 @@ namespace LanvaRen
                     ret = true;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // 権限がない場合はここに来る
-                string aa = ex.Message;
                 return new Tuple<bool, string>(false, String.Empty);
             }
             // Item2 carries the path even when the file is missing, so only Item1 tells whether it
@@ -244,10 +241,9 @@ namespace LanvaRen
                     ret = true;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // 権限がない場合はここに来る
-                string aa = ex.Message;
                 return false;
             }
             return ret;
@@ -295,10 +291,9 @@ namespace LanvaRen
                     ret = true;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // 権限がない場合はここに来る
-                string aa = ex.Message;
                 // A failure partway through the loop leaves the earlier deletions in place.
                 return false;
             }

@@ -85,8 +85,8 @@ namespace Office_OCR
             {
                 RibbonDropDownItem item = ribbonFactory.CreateRibbonDropDownItem();
 
-                double dou = i * 0.1;
-                item.Label = "x " + dou.ToString("F1");
+                double magnification = i * 0.1;
+                item.Label = "x " + magnification.ToString("F1");
 
                 comboBoxMagnification.Items.Add(item);
             }

@@ -341,7 +341,7 @@ namespace Office_OCR
             using (var image = (Image)ClipboardData.GetData(DataFormats.Bitmap, true))
             {
                 // 倍率をサイズに適用 
-                Size magnificationSize = new Size((int)((double)image.Width * _curMagnification), (int)((double)image.Height * _curMagnification));
+                Size magnificationSize = new Size((int)(image.Width * _curMagnification), (int)(image.Height * _curMagnification));
                 // Both sides are scaled by the same factor and truncated toward zero. At x2.0,
                 // 300x101 becomes 600x202; at x0.5 it becomes 150x50, because 50.5 is cut to 50.
                 using (var clipboardBitmap = new Bitmap(image, magnificationSize))
@@ -425,7 +425,6 @@ namespace Office_OCR
             var dlder = new DownLoader();
             bool isCompleted = await dlder.ReadFromUrlAsync(uri, trainedDataFileFolder + tesseractLang.TrainedDataFileName);
 
-            string downloadResultMessage = string.Empty;
             if (isCompleted)
             {
                 MessageBox.Show("Success to Download OCR trained data", "OCR Data", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
